@@ -1,0 +1,17 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ObjectSpawner : MonoBehaviour {
+
+	public Transform [] ObjectToSpawn;
+	public float NumberOfObject;
+	int TrackNumber;
+	
+	public void Start () {
+		TrackNumber = (int)Random.Range(0,NumberOfObject-1);
+
+		Instantiate(ObjectToSpawn[TrackNumber],transform.position,transform.rotation);
+		// The spawner removes itself once its single object is placed.
+		Destroy(gameObject);
+	}
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ShieldIndicator : MonoBehaviour {
+
+	public Texture2D [] ShieldLevel;
+
+	public GUITexture dl;
+
+	public float level;
+
+	
+	public virtual void Update () {
+
+	level = ShipController.MaxHealth;
+
+		// Example: 100 / 25 gives index 4, so ShieldLevel needs five textures.
+		int reg = (int)Mathf.Round(level / 25);
+
+
+		dl.texture = ShieldLevel[reg];
+
+
+	}
+	
+	public virtual void Main () {
+	
+	}
+}

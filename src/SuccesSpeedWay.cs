@@ -1,0 +1,25 @@
+using UnityEngine;
+[System.Serializable]
+public class SuccesSpeedWay : MonoBehaviour{
+
+	private float S16;
+	private Vector3 Pos;
+	
+	/// <summary>
+	/// Reads PlayerPrefs and transform when the object is constructed, not in Start.
+	/// </summary>
+	public SuccesSpeedWay () {
+	 S16 = PlayerPrefs.GetInt("S16");
+	 Pos = transform.position;
+	}
+
+	public void OnTriggerExit (Collider col) {
+	if(col.gameObject.tag == "Player"){
+	// S16 is cached once, so later exits in the same session replay the celebration again.
+	if(S16 != 1){
+			PlayerPrefs.SetInt("S16", 1);
+			GameObject.Find("Celebration/NewSucces").animation.Play();
+				}
+				}
+				}
+}

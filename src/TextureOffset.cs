@@ -1,0 +1,13 @@
+[System.Serializable]
+public class TextureOffset : UnityEngine.MonoBehaviour {
+    public float OffsetX;
+    public float OffsetY;
+    public TextureOffset() {
+    }
+    /// <summary>
+    /// This runs once at start, and material gives this renderer its own copy.
+    /// </summary>
+    public void Start() => gameObject.renderer.material.SetTextureOffset("_MainTex", new UnityEngine.Vector2(OffsetX, OffsetY));
+    public void Main() {
+    }
+}
