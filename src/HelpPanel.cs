@@ -38,6 +38,31 @@ public class HelpPanel : MonoBehaviour {
 		Panel.SetActive(false);
 	}
 	
+	void Home() {
+	if (Localize=="French")
+		{
+		Line1.text = "Bienvenue au menu principal, pilote!" ;
+		Line2.text = "Lance une course ou passe me voir au garage!"; }
+		
+	else if (Localize=="Russian")
+		{
+		Line1.text = "Добро пожаловать в главное меню, пилот!" ;
+		Line2.text = "Начни гонку или загляни ко мне в гараж!"; }
+		
+	else if (Localize=="Chinese")
+		{
+		Line1.text = "欢迎来到主菜单，飞行员！" ;
+		Line2.text = "开始比赛，或者来车库找我吧！"; }
+		
+	else
+		{
+		Line1.text = "Welcome to the main menu, pilot!" ;
+		Line2.text = "Start a race or come and see me at the garage!"; }
+		
+	Portrait.texture=PortraitPic[0];
+
+	}
+	
 	/// <summary>
 	/// PortraitPic needs at least two entries. Index 0 and index 1 are each used by several topics.
 	/// </summary>

@@ -314,7 +314,7 @@ public class ShipController : MonoBehaviour
 	}
 
 	// Valeurs de dégat reçu
-	void Damage(int Amount)
+	void Damage(float Amount)
 	{		
 		// Damage grows with Amount squared and BoostSpeed squared. With Shield 50, BoostSpeed 3
 		// and Amount 2: 2 * 9 / 6 / 0.5 = 6, then 2 * 6 * 0.8 = 9.6, so health goes from 100 to 90

@@ -6,9 +6,9 @@ public class SuccesSpeedWay : MonoBehaviour{
 	private Vector3 Pos;
 	
 	/// <summary>
-	/// Reads PlayerPrefs and transform when the object is constructed, not in Start.
+	/// Reads PlayerPrefs and transform once, when the object starts.
 	/// </summary>
-	public SuccesSpeedWay () {
+	public void Start () {
 	 S16 = PlayerPrefs.GetInt("S16");
 	 Pos = transform.position;
 	}

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -63,6 +64,14 @@ public abstract class SceneTest : IDisposable
 
 	protected static void Run(float seconds, float step = 0.1f) => StandIn.Run((int)Math.Round(seconds / step), step);
 
+	/// <summary>The "_SoundManager", with a clip named after each of its clip fields.</summary>
+	protected static AudioSource Sounds()
+	{
+		var sounds = Add<SoundManager>("_SoundManager");
+		foreach (FieldInfo f in typeof(SoundManager).GetFields()) f.SetValue(sounds, Clip(f.Name));
+		return sounds.audio;
+	}
+
 	protected static GUITexture Messages(string name, GameObject parent = null)
 	{
 		var messages = Add<ScreenMessages>(name, parent);
@@ -76,7 +85,9 @@ public abstract class SceneTest : IDisposable
 	{
 		public GameManager manager;
 		public ShipController ship;
-		public GameObject controller, cameraObject, shipObject, countDown, reviveScreen, skill01, startButton;
+		public CameraScript score;
+		public AudioSource sounds;
+		public GameObject controller, cameraObject, shipObject, countDown, reviveScreen, reviveButton, declineButton, skill01, startButton;
 		public GUIText timeLeft, distance;
 		public GUITexture pointsMessage, distanceMessage, bestMessage;
 	}
@@ -91,7 +102,7 @@ public abstract class SceneTest : IDisposable
 		race.skill01 = Make("Skill01", gui);
 		Make("_BonusStart");
 		Make("_MusicManager");
-		Make("_SoundManager");
+		race.sounds = Sounds();
 		GameObject celebration = Make("Celebration");
 		Messages("Messages", celebration);
 		Make("NewSucces", celebration);
@@ -103,7 +114,7 @@ public abstract class SceneTest : IDisposable
 		race.cameraObject = Make("MainCamera", race.controller);
 		race.cameraObject.tag = "MainCamera";
 		race.cameraObject.AddComponent<CameraRoll>();
-		foreach (string fx in new[] { "FX_Sparkle", "FX_Screen", "FX_Electric", "FX_SlowMotion" }) Make(fx, race.cameraObject);
+		foreach (string name in new[] { "FX_Sparkle", "FX_Screen", "FX_Electric", "FX_SlowMotion" }) Make(name, race.cameraObject);
 		race.shipObject = Make("Ship", race.controller);
 		race.shipObject.AddComponent<ShipRoll>();
 		race.ship = race.controller.AddComponent<ShipController>();
@@ -113,6 +124,12 @@ public abstract class SceneTest : IDisposable
 		race.ship.ShieldFX = Make("ShieldFX", race.controller);
 		race.ship.ShieldMap = Art("Shield", 4);
 		race.ship.SlowDebuff = Make("SlowDebuff", race.controller);
+		var fx = race.controller.AddComponent<ShipFX>();
+		fx.fxEngine = new[] { Make("Engine0", race.controller), Make("Engine1", race.controller), Make("Engine2", race.controller) };
+		fx.fxSpeed = new[] { Make("Speed0", race.controller), Make("Speed1", race.controller), Make("Speed2", race.controller) };
+		fx.Smoke = Make("Smoke", race.controller);
+		fx.Flames = Make("Flames", race.controller);
+		fx.FX_Explosion = StandIn.Prefab("Explosion").transform;
 
 		manager.ShowTimeLeft = race.timeLeft = Make("TimeLeft", gui).guiText;
 		manager.ShowDistance = race.distance = Make("Distance", gui).guiText;
@@ -122,6 +139,20 @@ public abstract class SceneTest : IDisposable
 		manager.MessageGUI = race.bestMessage = Messages("BestMessage", gui);
 		manager.CountDown = race.countDown = Make("CountDown", gui, false);
 		manager.ReviveScreen = race.reviveScreen = Make("ReviveScreen", gui, false);
+		var revive = Button("Revive", 0.3f, race.reviveScreen).AddComponent<ReviveButton>();
+		revive.Revive = true;
+		revive.LevelToLoad = "Race";
+		race.reviveButton = revive.gameObject;
+		race.declineButton = Button("Decline", 0.7f, race.reviveScreen);
+		race.declineButton.AddComponent<ReviveButton>();
+		GameObject hud = manager.HUDLoose = Make("HUDLoose", gui, false);
+		race.score = hud.AddComponent<CameraScript>();
+		foreach (FieldInfo f in typeof(CameraScript).GetFields())
+			if (f.FieldType == typeof(GUIText)) f.SetValue(race.score, Make(f.Name, hud).guiText);
+			else if (f.FieldType == typeof(GameObject)) f.SetValue(race.score, Make(f.Name, hud, false));
+		race.score.Note = Make("Note", hud).guiTexture;
+		race.score.TextureNote = Art("Note", 14);
+		race.score.TimeOffset = 0.5f;
 		manager.LooseMess = Make("LooseMess", gui, false);
 		manager.Restart = Make("Restart", gui, false);
 		manager.CountSound = Clip("Count");

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class RaceStartTests : SceneTest
+public class RaceTests : SceneTest
 {
 	[Fact]
 	public void Job01_RaceStart()
