@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Scene;
 
 public class HazardTests : SceneTest
 {
@@ -14,10 +15,7 @@ public class HazardTests : SceneTest
 		GameObject pickup = Make("PickUp");
 		pickup.tag = "Boost";
 		pickup.AddComponent<BoostPickUp>();
-		GameObject pad = Make("SpeedWay");
-		pad.transform.position = new Vector3(0, 0, 100);
-		pad.AddComponent<SpeedWayBooster>();
-		pad.AddComponent<SuccesSpeedWay>();
+		GameObject pad = race.pad;
 		Run(0.1f);
 
 		// A pickup multiplies the speed by 1.35, up to SpeedCap.

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Scene;
 
 public class SoundTests : SceneTest
 {
