@@ -78,7 +78,12 @@ public static class Scene
 		GameManager manager = race.manager = managerObject.AddComponent<GameManager>();
 		GameObject gui = Make("GUI");
 		Make("TurnHUD", gui);
-		race.skill01 = Make("Skill01", gui);
+		var skill = Button("Skill01", 0.8f, gui).AddComponent<SkillHud>();
+		skill.Skill = skill.guiTexture;
+		skill.SkillIcon = Art("Skill", 4);
+		skill.SkillOk = new Color32(255, 255, 255, 255);
+		skill.SkillCharge = new Color32(64, 64, 64, 255);
+		race.skill01 = skill.gameObject;
 		Make("_BonusStart");
 		Make("_MusicManager");
 		race.sounds = Sounds();
@@ -166,11 +171,12 @@ public static class Scene
 		public GameObject home, missions, playButton;
 	}
 
-	public static Menu BuildMenu()
+	public static Menu BuildMenu(bool free = false)
 	{
 		var menu = new Menu();
 		GameObject managerObject = Make("_HighScoreManager", active: false);
 		menu.manager = managerObject.AddComponent<HighScoreManager>();
+		menu.manager.isFree = free;
 		menu.manager.MenuHome = menu.home = Make("MenuHome", active: false);
 		menu.manager.MenuMission = menu.missions = Make("MenuMission", active: false);
 		menu.manager.HighScoreShow = Make("Record", menu.home).guiText;

@@ -255,10 +255,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random generator = new System.Random();
-
-		/// <summary>Seeds the generator, as Unity's Random.seed does.</summary>
-		public static int seed { set => generator = new System.Random(value); }
+		static readonly System.Random generator = new System.Random();
 
 		/// <summary>An int from min up to max, max excluded.</summary>
 		public static int Range(int min, int max) => max <= min ? min : generator.Next(min, max);

@@ -128,7 +128,7 @@ namespace UnityEngine
 				if (enter <= exit && enter <= nearest)
 				{
 					nearest = enter;
-					hitInfo = new RaycastHit { collider = c, point = ray.origin + ray.direction * enter, distance = enter };
+					hitInfo = new RaycastHit { collider = c };
 				}
 			}
 			return hitInfo.collider != null;
@@ -163,9 +163,9 @@ namespace UnityEngine
 		public static void Log(object message) => Console.WriteLine(message);
 	}
 
-	public enum SystemLanguage { Chinese, English, French, German, Russian, Unknown }
+	public enum SystemLanguage { Chinese, English, French, Russian }
 
-	public enum RuntimePlatform { WindowsEditor, WindowsPlayer, LinuxPlayer, Android }
+	public enum RuntimePlatform { WindowsEditor, WindowsPlayer, LinuxPlayer }
 
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 

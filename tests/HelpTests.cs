@@ -37,4 +37,32 @@ public class HelpTests : SceneTest
 		Run(0.6f);
 		Assert.False(panel.activeSelf);
 	}
+
+	[Theory]
+	[InlineData("French", "Bonjour", 0.15f, "Fr")]
+	[InlineData("Russian", "Привет", 0.2f, "Russ")]
+	[InlineData("Chinese", "你好", 0.05f, "Chinese")]
+	[InlineData("German", "Hello", 0.1f, "Eng")]
+	public void Job21_LocalisedTexts(string language, string text, float y, string texture)
+	{
+		PlayerPrefs.SetString("Language", language);
+		var label = Add<Localize>("Label");
+		label.transform.position = new Vector3(0.5f, 0.1f, 0);
+		label.Text_Fr = "Bonjour";
+		label.Text_Russ = "Привет";
+		label.Text_Chinese = "你好";
+		label.Text_Eng = "Hello";
+		label.FrOffset = 0.05f;
+		label.RuOffset = 0.1f;
+		label.ChOffset = -0.05f;
+		var picture = Add<LocalizeGUI>("Picture");
+		picture.GUI_Fr = new Texture2D(1, 1) { name = "Fr" };
+		picture.GUI_Russ = new Texture2D(1, 1) { name = "Russ" };
+		picture.GUI_Chinese = new Texture2D(1, 1) { name = "Chinese" };
+		picture.GUI_Eng = new Texture2D(1, 1) { name = "Eng" };
+		Run(0.1f);
+		Assert.Equal(text, label.guiText.text);
+		Assert.Equal(y, label.transform.position.y, 3);
+		Assert.Equal(texture, picture.guiTexture.texture.name);
+	}
 }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Scene;
 
 // The engine's world is static, as Unity's is: tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -25,4 +26,24 @@ public abstract class SceneTest : IDisposable
 	}
 
 	public void Dispose() => File.Delete(StandIn.PrefsFile);
+
+	// The HUD of a passive skill, chosen and bought at a level.
+	protected static PassiveSkillHud PassiveSkill(int skill, int level)
+	{
+		PlayerPrefs.SetInt("PassiveSkill", skill);
+		PlayerPrefs.SetInt("Skill0" + (skill + 3), level);
+		var passive = Add<PassiveSkillHud>("Passive");
+		passive.Skill = passive.guiTexture;
+		passive.SkillIcon = Art("Passive", 4);
+		return passive;
+	}
+
+	// Clicks the race's start button and waits for Go.
+	protected static Race Started(Race race)
+	{
+		Run(0.1f);
+		Click(race.startButton);
+		Run(3);
+		return race;
+	}
 }
