@@ -73,7 +73,12 @@ public class EndTests : SceneTest
 		EndMission finish = Finish(race, f => f.GateMode = true);
 		var gate = Add<RingGate>("Gate");
 		gate.Finish = finish.gameObject;
+		var modeShow = Add<MissionModeShow>("ModeShow");
+		modeShow.RingMode = true;
+		modeShow.Texte = new[] { Make("RingText", active: false), Make("ChronoText", active: false), Make("SurviveText", active: false) };
 		Run(0.1f);
+		Assert.True(modeShow.Texte[0].activeSelf);
+		Assert.False(modeShow.Texte[1].activeSelf);
 
 		gate.SendMessage("OnTriggerEnter", race.controller.collider);
 		gate.SendMessage("OnTriggerEnter", race.controller.collider);

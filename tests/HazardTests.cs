@@ -99,6 +99,7 @@ public class HazardTests : SceneTest
 		Assert.False(race.shipObject.activeSelf);
 		Assert.True(race.reviveScreen.activeSelf);
 		Assert.Equal("ShieldLevel0", shield.dl.texture.name);
+		Assert.True(GameObject.Find("Game_Controller/Flames").particleSystem.particleCount > 0);
 		Assert.Equal(new[] { "ButtonClip", "HitClip", "SlowClip", "HitClip" }, race.sounds.played.ConvertAll(c => c.name));
 	}
 

@@ -12,7 +12,7 @@ public class MenuTests : SceneTest
 		var open = Button("Mission2", 0.2f).AddComponent<MissionButton>();
 		open.MissionRequired = "Mission1";
 		open.LevelToLoad = "Mission2";
-		var locked = Button("Mission3", 0.4f).AddComponent<MissionButton>();
+		var locked = Button("Mission3", 0.4f).AddComponent<MissionLock>();
 		locked.MissionRequired = "Mission2";
 		locked.LevelToLoad = "Mission3";
 		var cup = Add<MissionCup>("Cups1");

@@ -71,10 +71,14 @@ public class RaceTests : SceneTest
 		PlayerPrefs.SetInt("Commands", 1);
 		Race race = BuildRace(m => m.InitialTime = 15);
 		PassiveSkill(3, 3);
+		var clock = Add<Timer>("Clock");
+		clock.ShowSec = Make("Seconds").guiText;
+		clock.ShowMin = Make("Minutes").guiText;
 		Started(race);
 		Run(1);
 		Assert.Equal("14", race.timeLeft.text);
 		Assert.Equal(80, race.timeLeft.fontSize);
+		Assert.Equal(new[] { "0", "4" }, new[] { clock.ShowMin.text, clock.ShowSec.text });
 
 		// Under 5 s the timer turns red and large, with its alarm.
 		Run(9.4f);
@@ -129,5 +133,11 @@ public class RaceTests : SceneTest
 		ship.position = new Vector3(0, 0, 8000.5f);
 		Run(0.1f);
 		Assert.Equal(new[] { 1, 1, 1 }, new[] { PlayerPrefs.GetInt("S02"), PlayerPrefs.GetInt("S03"), PlayerPrefs.GetInt("S04") });
+
+		// The menu shows the last run's distance, as the score screen saved it.
+		PlayerPrefs.SetInt("RXT578", 8000);
+		var lastRun = Add<ShowDistance>("LastRun");
+		Run(0.1f);
+		Assert.Equal("8000 m", lastRun.guiText.text);
 	}
 }
