@@ -113,7 +113,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
-		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 
 		public AudioSource audio => gameObject.audio;
 		public Animation animation => gameObject.animation;
@@ -124,10 +123,6 @@ namespace UnityEngine
 		public Collider collider => gameObject.collider;
 		public Rigidbody rigidbody => gameObject.rigidbody;
 		public Camera camera => gameObject.camera;
-
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
-
-		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
 		public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
 

@@ -52,8 +52,13 @@ public class HazardTests : SceneTest
 		// Shield 25 at speed 3: 1 * 9 / 6 / 0.25 * 0.8 = 4.8 a hit.
 		electric.SendMessage("OnTriggerStay", race.controller.collider);
 		Assert.Equal(95, ShipController.MaxHealth);
+		// A slower also cuts the speed and shows its debuff for half a second.
 		slow.SendMessage("OnTriggerStay", race.controller.collider);
 		Assert.Equal(90, ShipController.MaxHealth);
+		Assert.Equal(1.2f, ShipController.BoostSpeed, 3);
+		Assert.True(race.ship.SlowDebuff.renderer.enabled);
+		Run(0.6f);
+		Assert.False(race.ship.SlowDebuff.renderer.enabled);
 		Assert.Equal(new[] { "ElectricClip", "SlowClip" }, race.sounds.played.ConvertAll(c => c.name));
 	}
 
@@ -66,7 +71,6 @@ public class HazardTests : SceneTest
 		var shield = Add<ShieldIndicator>("ShieldIcon");
 		shield.dl = shield.guiTexture;
 		shield.ShieldLevel = Art("ShieldLevel", 5);
-		var slow = Add<ShipSlow>("Slow");
 		var mine = Add<ShipDestroy>("Mine");
 		mine.HitPrefab = StandIn.Prefab("Hit").transform;
 		Transform ship = Started(race).controller.transform;
@@ -83,15 +87,7 @@ public class HazardTests : SceneTest
 		Assert.True(ship.position.x > x);
 		Assert.Equal("ShieldLevel3", shield.dl.texture.name);
 
-		// A slower cuts the speed and shows its debuff for half a second.
-		slow.SendMessage("OnTriggerStay", race.controller.collider);
-		Assert.Equal(1.2f, ShipController.BoostSpeed, 3);
-		Assert.True(race.ship.SlowDebuff.renderer.enabled);
-		Run(0.6f);
-		Assert.False(race.ship.SlowDebuff.renderer.enabled);
-
-		// Back at speed, a mine's hit of 5 empties the health: the ship explodes and the race ends.
-		Run(4);
+		// A mine's hit of 5 empties the health: the ship explodes and the race ends.
 		mine.SendMessage("OnCollisionStay", contact);
 		Run(0.1f);
 		Assert.Equal(0, ShipController.MaxHealth);
@@ -100,7 +96,7 @@ public class HazardTests : SceneTest
 		Assert.True(race.reviveScreen.activeSelf);
 		Assert.Equal("ShieldLevel0", shield.dl.texture.name);
 		Assert.True(GameObject.Find("Game_Controller/Flames").particleSystem.particleCount > 0);
-		Assert.Equal(new[] { "ButtonClip", "HitClip", "SlowClip", "HitClip" }, race.sounds.played.ConvertAll(c => c.name));
+		Assert.Equal(new[] { "ButtonClip", "HitClip", "HitClip" }, race.sounds.played.ConvertAll(c => c.name));
 	}
 
 	[Fact]

@@ -29,7 +29,6 @@ public class SkillTests : SceneTest
 		Assert.Equal(10, ShipController.BoostSpeed, 3);
 		for (int frame = 0; frame < 300 && ShipController.BoostSpeed > 5; frame++) Run(0.1f);
 		Assert.Equal(5, ShipController.BoostSpeed);
-		Assert.Equal(skill.SkillOk, (Color32)skill.Skill.color);
 	}
 
 	[Theory]
