@@ -9,7 +9,8 @@ public class ReviveButton : MonoBehaviour
 
 	/// <summary>
 	/// Revive restarts the race once: GameManager starts it by itself on Revive, and the next end
-	/// goes to the score screen since Restartable is 0. Declining shows the score screen now.
+	/// goes to the score screen since Restartable is 0. Declining hides the revive screen this
+	/// button sits on and shows the score screen now.
 	/// </summary>
 	public virtual void  OnMouseUp (){
 		GameObject _SoundManager = GameObject.Find("_SoundManager");
@@ -20,6 +21,7 @@ public class ReviveButton : MonoBehaviour
 			Time.timeScale = 1;
 			Application.LoadLevel(LevelToLoad);
 		} else {
+			transform.parent.gameObject.SetActive(false);
 			GameObject.Find("_GameManager").SendMessage("SendInfos");
 		}
 	}

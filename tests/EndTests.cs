@@ -42,6 +42,7 @@ public class EndTests : SceneTest
 	{
 		Race race = TimedOutRace();
 		Click(race.declineButton);
+		Assert.False(race.reviveScreen.activeSelf);
 		Assert.True(race.score.gameObject.activeSelf);
 		Run(5);
 		Assert.True(race.score.Buttons.activeSelf);
