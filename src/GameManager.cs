@@ -290,6 +290,7 @@ void Death()
 void EndGame ()
 {
     ShipController.TimeOut = true ;
+    Health = ShipController.MaxHealth;
     GameObject.Find("GUI/Skill01").guiTexture.enabled = false;
     GameObject.Find("Game_Controller/MainCamera").SendMessage("Active",0);
     GameObject.Find("Game_Controller/Ship").SendMessage("Active",0);

@@ -46,6 +46,8 @@ public class EndTests : SceneTest
 		Assert.True(race.score.gameObject.activeSelf);
 		Run(5);
 		Assert.True(race.score.Buttons.activeSelf);
+		// A time-out shows the ship's health, which scores twice.
+		Assert.Equal(new[] { "100", "200" }, new[] { race.score.ShowDamage.text, race.score.ShowDamageScore.text });
 		Assert.Equal("ButtonClip", race.sounds.played[^1].name);
 	}
 
