@@ -24,6 +24,8 @@ public class SkillMissions : MonoBehaviour
 	
 	private float SpeedDim;
 	
+	private float SpeedDimApplied = 1;
+	
 	private float CoolDown;
 	
 	private bool Switch;
@@ -65,10 +67,11 @@ public class SkillMissions : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each frame, the boost speed is scaled by SpeedDim.
+	/// Each frame, the boost speed is scaled by the change of SpeedDim since the last frame, so it
+	/// stays SpeedDim times its unbraked value.
 	/// </summary>
 	public virtual void  Update (){
-		ShipController.BoostSpeed *= SpeedDim;
+		ShipController.BoostSpeed *= SpeedDim / SpeedDimApplied; SpeedDimApplied = SpeedDim;
 		// While braking, SpeedDim falls 0.025 per frame down to 0.3; when not braking, it rises
 		// back to 1.
 		if ((Braking) && (!(SpeedDim <= 0.3f))) 

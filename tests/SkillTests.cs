@@ -91,13 +91,15 @@ public class SkillTests : SceneTest
 		Started(race);
 		Assert.Equal("MissionSkill3", brake.Skill.texture.name);
 
+		// After the first turbo, braking holds the speed at 0.3 of its value; releasing gives it back.
+		Run(10);
+		float before = ShipController.BoostSpeed;
 		Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = new Vector2(0.88f * Screen.width, Screen.height / 2) } };
-		Run(2);
-		Assert.True(ShipController.BoostSpeed < 0.5f);
+		Run(4);
+		Assert.Equal(0.3f * before, ShipController.BoostSpeed, 0.01f);
 		Input.touches = new[] { new Touch { phase = TouchPhase.Ended } };
-		float braked = ShipController.BoostSpeed;
-		Run(1);
-		Assert.True(ShipController.BoostSpeed > braked);
+		Run(4);
+		Assert.Equal(before, ShipController.BoostSpeed, 0.01f);
 	}
 
 	[Fact]
