@@ -90,6 +90,7 @@ public class ShipController : MonoBehaviour
 
 		TimeOut = false;
 		MaxHealth = 100;
+		if (PlayerPrefs.GetString("Language") == "French") Lang = "Fr";
 		ShieldFX.renderer.material.mainTexture = ShieldMap[0];
 
 		/**

@@ -120,9 +120,12 @@ public class SkillTests : SceneTest
 		Assert.Equal(3, ShipController.BoostSpeed);
 	}
 
-	[Fact]
-	public void Job15_RepairEveryCooldown()
+	[Theory]
+	[InlineData("English", "Messages2", "Messages4")]
+	[InlineData("French", "Messages7", "Messages8")]
+	public void Job15_RepairEveryCooldown(string language, string repaired, string full)
 	{
+		PlayerPrefs.SetString("Language", language);
 		Race race = BuildRace();
 		PassiveSkill(2, 3);
 		Run(0.1f);
@@ -138,9 +141,9 @@ public class SkillTests : SceneTest
 			health[i] = ShipController.MaxHealth;
 		}
 		Assert.Equal(new[] { 85, 90, 95, 100 }, health);
-		Assert.Equal("Messages2", message.texture.name);
+		Assert.Equal(repaired, message.texture.name);
 		Run(14);
-		Assert.Equal("Messages4", message.texture.name);
+		Assert.Equal(full, message.texture.name);
 		Assert.Equal(3, race.sounds.played.FindAll(c => c.name == "RepareClip").Count);
 	}
 }
