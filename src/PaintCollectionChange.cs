@@ -6,12 +6,12 @@ public class PaintCollectionChange : MonoBehaviour {
 	public Texture2D Icon;
 	public GameObject [] PaintCollection;
 	public int Offset;
-	int Collection;
+	static int Collection;
 	
 	public void Start () {
 		
 		gameObject.renderer.material.mainTexture = Icon;
-		// Collection starts at 0, so the first entry shows at start.
+		// Every arrow shares Collection, which starts at 0, so the first entry shows at start.
 		PaintCollection[Collection].SetActive(true);
 	}
 	

@@ -136,24 +136,24 @@ public class RewardTests : SceneTest
 		Assert.Equal(2, PlayerPrefs.GetInt("Skin"));
 		Assert.Equal("Skin2", ship.renderer.material.mainTexture.name);
 
-		// The arrows cycle the three collections, each way round.
+		// The arrows cycle the three collections, each way round, each from the collection on screen.
 		GameObject[] collections = { Make("Collection0", active: false), Make("Collection1", active: false), Make("Collection2", active: false) };
-		var next = Badge<PaintCollectionChange>("Next");
-		next.PaintCollection = collections;
-		next.Offset = 1;
-		Run(0.1f);
-		var shown = new int[3];
-		for (int i = 0; i < 3; i++)
+		var arrows = new GameObject[2];
+		for (int i = 0; i < 2; i++)
 		{
-			Tap();
-			shown[i] = System.Array.FindIndex(collections, c => c.activeSelf);
+			var arrow = Badge<PaintCollectionChange>(i == 0 ? "Next" : "Previous");
+			arrow.PaintCollection = collections;
+			arrow.Offset = 1 - 2 * i;
+			arrows[i] = badge;
+			Run(0.1f);
 		}
-		Assert.Equal(new[] { 1, 2, 0 }, shown);
-		var previous = Badge<PaintCollectionChange>("Previous");
-		previous.PaintCollection = collections;
-		previous.Offset = -1;
-		Run(0.1f);
-		Tap();
-		Assert.True(collections[2].activeSelf);
+		int Press(int arrow)
+		{
+			arrows[arrow].SetActive(true);
+			arrows[1 - arrow].SetActive(false);
+			Tap();
+			return System.Array.FindIndex(collections, c => c.activeSelf);
+		}
+		Assert.Equal(new[] { 1, 2, 0, 2, 1, 2 }, new[] { Press(0), Press(0), Press(0), Press(1), Press(1), Press(0) });
 	}
 }
