@@ -16,10 +16,10 @@ public class HelpPanel : MonoBehaviour {
 	
 	private string Localize;
 	
-	void Start () { 
+	void Awake () { 
 	
-	// Read once at start. Any value other than French, Russian or Chinese, including a missing key
-	// (empty string), falls through to English.
+	// Read once on awake, before any Start sends a topic. Any value other than French, Russian or
+	// Chinese, including a missing key (empty string), falls through to English.
 	Localize = PlayerPrefs.GetString("Language");
 	
 	}

@@ -8,17 +8,15 @@ public class HelpTests : SceneTest
 	public void Job20_HelpHomeAndGarageTopics()
 	{
 		PlayerPrefs.SetString("Language", "French");
-		GameObject panel = Make("HelpPanel", active: false);
+		// The help spot starts in the same frame as its panel, and before it.
+		var spot = Add<Help>("HelpSpot");
+		GameObject panel = Make("HelpPanel");
 		var help = panel.AddComponent<HelpPanel>();
 		help.Line1 = Make("Line1", panel).guiText;
 		help.Line2 = Make("Line2", panel).guiText;
 		help.Portrait = Make("Portrait", panel).guiTexture;
 		help.PortraitPic = Art("Portrait", 2);
 		help.Panel = panel;
-		panel.SetActive(true);
-		Run(0.1f);
-
-		var spot = Add<Help>("HelpSpot");
 		spot.HelpPanel = spot.Panel = panel;
 		spot.HelpToShow = "Home";
 		Run(0.1f);
