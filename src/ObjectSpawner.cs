@@ -8,7 +8,7 @@ public class ObjectSpawner : MonoBehaviour {
 	int TrackNumber;
 	
 	public void Start () {
-		TrackNumber = (int)Random.Range(0,NumberOfObject-1);
+		TrackNumber = Random.Range(0,(int)NumberOfObject);
 
 		Instantiate(ObjectToSpawn[TrackNumber],transform.position,transform.rotation);
 		// The spawner removes itself once its single object is placed.

@@ -5,8 +5,8 @@ public class ScaleAnim : MonoBehaviour {
 
 	public virtual void Update () {
 
-		// Under 100, PingPong returns the frame time, so X is about 3.016 at 60 fps.
-		transform.localScale = new Vector3 (Mathf.PingPong (Time.deltaTime, 100) + 3,
+		// X grows from 3 with the time since the start, up to 103, then shrinks back.
+		transform.localScale = new Vector3 (Mathf.PingPong (Time.time, 100) + 3,
 		                                   transform.localScale.y,
 		                                   transform.localScale.z);
 	}

@@ -39,6 +39,14 @@ public class TrackTests : SceneTest
 		var randomizer = Add<ObjectRandomizer>("Randomizer");
 		randomizer.Asset = new[] { Make("Asset0", randomizer.gameObject), Make("Asset1", randomizer.gameObject), Make("Asset2", randomizer.gameObject) };
 		randomizer.AssetNb = 3;
+		// Spawners of two crates each pick either, the last one included.
+		Transform[] boxes = Prefabs("Box", 2);
+		for (int i = 0; i < 40; i++)
+		{
+			var pick = Add<ObjectSpawner>("Pick");
+			pick.ObjectToSpawn = boxes;
+			pick.NumberOfObject = 2;
+		}
 		Run(0.1f);
 
 		Assert.Equal(150, GameObject.Find("Piece0(Clone)").transform.position.z);
@@ -53,6 +61,7 @@ public class TrackTests : SceneTest
 		Assert.Null(GameObject.Find("Spawner"));
 		Assert.Null(GameObject.Find("Scatter"));
 		Assert.Single(randomizer.Asset, a => a.activeSelf);
+		Assert.Equal(2, Copies("Box", 2).Length);
 	}
 
 	[Fact]
@@ -169,5 +178,6 @@ public class TrackTests : SceneTest
 		Assert.Equal(-1, ball.transform.forward.y, 3);
 		Run(0.1f);
 		Assert.Equal(0, panner.renderer.material.GetTextureOffset("_MainTex").x);
+		Assert.Equal(3.3f, scale.transform.localScale.x, 3);
 	}
 }
