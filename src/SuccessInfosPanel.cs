@@ -106,12 +106,12 @@ public class SuccessInfosPanel : MonoBehaviour
 				descriptionText.text = "Augmente toutes les \n améliorations au niveau 3";
 			else
 				if (Language == "Russian")
-					descriptionText.text = "одно обновление \n на уровень 3";
+					descriptionText.text = "все обновления \n на уровень 3";
 				else
 					if (Language == "Chinese")
 						descriptionText.text = "所有升级到达level 3";
 					else
-						descriptionText.text = "Up one upgrade \n to level 3";
+						descriptionText.text = "Up all upgrades \n to level 3";
 		if (success == 12)
 			if (Language == "French")
 				descriptionText.text = "Fais un \n bon score : 500";

@@ -78,6 +78,14 @@ public class RewardTests : SceneTest
 	}
 
 	[Fact]
+	public void AllUpgradesGoalIsExplainedAsAllUpgrades()
+	{
+		Badge<Reward_Cash>("S11", 11);
+		Tap();
+		Assert.Equal("Up all upgrades \n to level 3", GameObject.Find("Explain/Description").guiText.text);
+	}
+
+	[Fact]
 	public void Job18_EarnedRewardsArePaidOnce()
 	{
 		foreach (string achievement in new[] { "S05", "S01", "S12" }) PlayerPrefs.SetInt(achievement, 1);
