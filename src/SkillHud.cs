@@ -82,6 +82,7 @@ public class SkillHud : MonoBehaviour
 			Switch = false;
 		}		
 		if ((ActiveSkill == 2) && (!Switch)) {
+			Switch = true;
 			// Slow motion halves game time for the wait, and the cooldown only starts after normal
 			// time is restored.
 			Time.timeScale = 0.5f;
@@ -92,7 +93,6 @@ public class SkillHud : MonoBehaviour
 			Skill.guiTexture.color = SkillCharge;
 			GameObject _SoundManager = GameObject.Find("_SoundManager");
 			_SoundManager.SendMessage("SlowMotionSound");
-			Switch = true;
 			yield return new WaitForSeconds(CoolDown * 3);
 			Skill.guiTexture.color = SkillOk;
 			Switch = false;

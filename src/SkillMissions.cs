@@ -113,6 +113,7 @@ public class SkillMissions : MonoBehaviour
 			Switch = false;
 		}		
 		if ((SlowMotion) && (!Switch)) {
+			Switch = true;
 			Time.timeScale = 0.5f;
 			GameObject.Find("Game_Controller/MainCamera/FX_SlowMotion").particleSystem.emissionRate = 10;
 			yield return new WaitForSeconds(2);
@@ -121,7 +122,6 @@ public class SkillMissions : MonoBehaviour
 			Skill.guiTexture.color = SkillCharge;
 			GameObject _SoundManager = GameObject.Find("_SoundManager");
 			_SoundManager.SendMessage("SlowMotionSound");
-			Switch = true;
 			yield return new WaitForSeconds(5);
 			Skill.guiTexture.color = SkillOk;
 			Switch = false;

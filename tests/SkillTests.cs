@@ -54,13 +54,16 @@ public class SkillTests : SceneTest
 		Click(race.skill01);
 		Assert.Equal(0.5f, Time.timeScale);
 		Assert.Equal(10, fx.emissionRate);
-		// Two seconds of game time take four real ones.
-		Run(3.9f);
+		// Two seconds of game time take four real ones; a second tap meanwhile does nothing.
+		Run(1);
+		Click(race.skill01);
+		Run(2.9f);
 		Assert.Equal(0.5f, Time.timeScale);
 		Run(0.2f);
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(0, fx.emissionRate);
-		Assert.Equal("SlowMotionClip", race.sounds.played[^1].name);
+		Run(1);
+		Assert.Single(race.sounds.played, c => c.name == "SlowMotionClip");
 	}
 
 	[Fact]
@@ -80,7 +83,7 @@ public class SkillTests : SceneTest
 	}
 
 	[Fact]
-	public void Job14_BrakeInMissions()
+	public void Job14_MissionBrakeAndSlowMotion()
 	{
 		PlayerPrefs.SetInt("Commands", 1);
 		Race race = BuildRace(m => m.Mission = true);
@@ -100,6 +103,20 @@ public class SkillTests : SceneTest
 		Input.touches = new[] { new Touch { phase = TouchPhase.Ended } };
 		Run(4);
 		Assert.Equal(before, ShipController.BoostSpeed, 0.01f);
+
+		// The slow-motion button ignores a second tap during its effect.
+		var slow = Button("Slow").AddComponent<SkillMissions>();
+		slow.transform.position = new Vector3(0.5f, 0.2f, 1);
+		slow.Skill = slow.guiTexture;
+		slow.SkillIcon = brake.SkillIcon;
+		slow.SlowMotion = true;
+		Run(0.1f);
+		Click(slow.gameObject);
+		Run(1);
+		Click(slow.gameObject);
+		Run(5);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Single(race.sounds.played, c => c.name == "SlowMotionClip");
 	}
 
 	[Fact]
