@@ -95,7 +95,7 @@ public class CameraScript : MonoBehaviour {
 
 		ShowPoints.text = string.Empty + Score;
 
-		ShowPoints.animation.Rewind();
+		ShowPoints.animation.Play();
 
 
 		audio.PlayOneShot(ScoreSound);

@@ -196,6 +196,7 @@ public class ShipController : MonoBehaviour
 			velocity *= Time.deltaTime;
 			velocity.z *= BoostSpeed;
 			transform.Translate(velocity * speed );
+			transform.Rotate(rotationDelta * Time.deltaTime, Space.Self);
 		}	
 		
 		if (PlateformController == "Mobile")

@@ -30,8 +30,7 @@ public class ShipDestroy : MonoBehaviour{
 	ContactPoint contact = collision.contacts[0];
 	Vector3 pos = contact.point;
 	Quaternion rot = Quaternion.FromToRotation(Vector3.up, contact.normal);
-    // Sends a fixed 5, not the Damage field.
-    GameObject.Find("Game_Controller").SendMessage("Damage",5);
+    GameObject.Find("Game_Controller").SendMessage("Damage",Damage);
     GameObject.Find("Game_Controller/MainCamera/FX_Screen").particleSystem.Emit(1);
 	Instantiate (HitPrefab,pos,rot);
 	Active = false;
