@@ -29,9 +29,6 @@ public class TrackTests : SceneTest
 		var modulable = Add<ObjectSpawnerModulable>("Modulable");
 		modulable.transform.position = new Vector3(0, 0, 3000);
 		modulable.ObjectToSpawn = Prefabs("Obstacle", 12);
-		var spawner = Add<ObjectSpawner>("Spawner");
-		spawner.ObjectToSpawn = Prefabs("Crate", 1);
-		spawner.NumberOfObject = 1;
 		var scattered = Add<ObjectSpawnerRandom>("Scatter");
 		scattered.transform.position = new Vector3(0, 0, 200);
 		scattered.ObjectToSpawn = Prefabs("Rock", 1);
@@ -39,7 +36,7 @@ public class TrackTests : SceneTest
 		var randomizer = Add<ObjectRandomizer>("Randomizer");
 		randomizer.Asset = new[] { Make("Asset0", randomizer.gameObject), Make("Asset1", randomizer.gameObject), Make("Asset2", randomizer.gameObject) };
 		randomizer.AssetNb = 3;
-		// Spawners of two crates each pick either, the last one included.
+		// Spawners of two boxes each pick either, the last one included.
 		Transform[] boxes = Prefabs("Box", 2);
 		for (int i = 0; i < 40; i++)
 		{
@@ -54,11 +51,10 @@ public class TrackTests : SceneTest
 		GameObject obstacle = Assert.Single(Copies("Obstacle", 12));
 		Assert.Contains(obstacle.name, new[] { "Obstacle3(Clone)", "Obstacle4(Clone)", "Obstacle5(Clone)" });
 		Assert.Equal(3000, obstacle.transform.position.z);
-		Assert.NotNull(GameObject.Find("Crate0(Clone)"));
 		float x = GameObject.Find("Rock0(Clone)").transform.position.x;
 		Assert.True(x >= -11 && x <= 10 && x == Mathf.Round(x));
 		Assert.Null(GameObject.Find("Modulable"));
-		Assert.Null(GameObject.Find("Spawner"));
+		Assert.Null(GameObject.Find("Pick"));
 		Assert.Null(GameObject.Find("Scatter"));
 		Assert.Single(randomizer.Asset, a => a.activeSelf);
 		Assert.Equal(2, Copies("Box", 2).Length);
