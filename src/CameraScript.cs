@@ -83,8 +83,6 @@ public class CameraScript : MonoBehaviour {
 
 		Distance = Dist;
 
-		float BestDist = PlayerPrefs.GetFloat("Best");
-
 		ShowDistance.animation.Play();
 
 		audio.PlayOneShot(ScoreSound);
@@ -225,8 +223,6 @@ public class CameraScript : MonoBehaviour {
 		PlayerPrefs.SetInt("RXT578", (int)Distance);
 
 		PlayerPrefs.Save ();
-
-		int LastScore = PlayerPrefs.GetInt("RXT578");
 
 
 		float TotalDistance = PlayerPrefs.GetFloat("TotalDistance");

@@ -47,7 +47,7 @@ public GameObject Restart;
 public GameObject LooseMess;
 public GameObject ExtremeHUD;
 
-static public object MissionDone ;
+static public bool MissionDone ;
 
 public AudioClip CountSound;
 public AudioClip GoSound;
@@ -304,9 +304,9 @@ void EndMenu()
 {
   audio.Stop();
 
-  // Time-based races that end without a finished mission play the loss sound; MissionDone is null
+  // Time-based races that end without a finished mission play the loss sound; MissionDone is false
   // until a mission finish sets it.
-  if(TimeBasedGame == true && (MissionDone == null || ((bool) MissionDone) == false)) audio.PlayOneShot(LooseSound);
+  if(TimeBasedGame == true && MissionDone == false) audio.PlayOneShot(LooseSound);
 
   TimerOn = false;
 

@@ -16,10 +16,10 @@ public class InputDir : MonoBehaviour
 		// previous frame's touches.
 		if (Ship != null) 
 		{
-			GameObject.Find ("Game_Controller").SendMessage ("GetInputDir", (float)Out);
-			GameObject.Find ("Game_Controller/MainCamera").SendMessage ("GetInputDir", (float)Out);
+			GameObject.Find ("Game_Controller").SendMessage ("GetInputDir", Out);
+			GameObject.Find ("Game_Controller/MainCamera").SendMessage ("GetInputDir", Out);
 			
-			GameObject.Find ("Game_Controller/Ship").SendMessage ("GetInputDir", (float)Out);
+			GameObject.Find ("Game_Controller/Ship").SendMessage ("GetInputDir", Out);
 		}
 		
 		

@@ -9,11 +9,10 @@ public class NavButton : MonoBehaviour {
 	public string MissionName;
 	
 	public virtual void OnMouseDown() {
-		var result = true;
 		
 		// With MissionRequired set, the button stays silent and inactive until MissionName is
 		// nonzero.
-		if(PlayerPrefs.GetInt(MissionName) == 0 && MissionRequired == result) return;
+		if(PlayerPrefs.GetInt(MissionName) == 0 && MissionRequired) return;
 		else 
 		GameObject.Find("_SoundManager").SendMessage("ButtonSound");
 		

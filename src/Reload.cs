@@ -1,5 +1,7 @@
+using UnityEngine;
+
 [System.Serializable]
-public class Reload : UnityEngine.MonoBehaviour {
+public class Reload : MonoBehaviour {
     public Reload() {
     }
     public void Start() {
@@ -7,7 +9,7 @@ public class Reload : UnityEngine.MonoBehaviour {
     public void Update() {
         // touchCount is checked first so GetTouch(0) never runs with no touches, and Began reloads
         // once per press.
-        if (UnityEngine.Input.touchCount > 0 && UnityEngine.Input.GetTouch(0).phase == UnityEngine.TouchPhase.Began) UnityEngine.Application.LoadLevel("TestLevel");
+        if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began) Application.LoadLevel("TestLevel");
     }
     public void Main() {
     }

@@ -123,7 +123,7 @@ public class ShipController : MonoBehaviour
 	}
 	
 	void Update () 
-	{	bool True = true; // Indicateur pour le boost
+	{
 
 		if (PlateformController == "Touch")
 		{
@@ -228,7 +228,7 @@ public class ShipController : MonoBehaviour
 		 * Timer du boost, quand le compte atteint TurboTime, Boosted passe en faux
 		 * Ratio de ralentissement selon la vitesse
 		 */
-		if (Boosted == True)
+		if (Boosted == true)
 		{	BoostTimer += Time.deltaTime;
 			// BoostPickUp resets BoostTimer, so the boost runs TurboTime seconds after the last
 			// pickup. It ends by undoing a single TurboPickUp multiplication.
@@ -483,14 +483,8 @@ public class ShipController : MonoBehaviour
 		 
 		 if (Dead == false && EngineSound == true)
 		{
-			float speedFactor;
-		 	{
-	       		float v = (SpeedCap);
-	       		// Engine pitch is BoostSpeed relative to SpeedCap: 3 over 5 gives 0.6.
-	       		float freqFacMod = ((BoostSpeed / v));
-				speedFactor = freqFacMod;		 		
-				audio.pitch = speedFactor;
-			}
+			// Engine pitch is BoostSpeed relative to SpeedCap: 3 over 5 gives 0.6.
+			audio.pitch = BoostSpeed / SpeedCap;
 		 }
 		 else audio.volume = 0;
 	}

@@ -41,7 +41,7 @@ public class SkillActivation : MonoBehaviour {
 			    Item[i].guiTexture.texture = ButtonState[0];
 			}
 		this.guiTexture.texture = ButtonState[1];
-		PlayerPrefs.SetInt(@PrefName, @ItemValue);
+		PlayerPrefs.SetInt(PrefName, ItemValue);
 		}
 	}
 }

@@ -39,8 +39,7 @@ public class SkillHud : MonoBehaviour
 		}
 		gameObject.transform.position = pos;
 		
-		string value = null;
-		value = Application.systemLanguage.ToString();
+		string value = Application.systemLanguage.ToString();
 		if (value == "French") {
 			Lang = "Fr";
 		} else {
@@ -50,7 +49,7 @@ public class SkillHud : MonoBehaviour
 		// for skill 1.
 		ActiveSkill = PlayerPrefs.GetInt("ActiveSkill");
 		Skill.guiTexture.texture = SkillIcon[ActiveSkill];	
-		string name = string.Empty + "Skill0" + ActiveSkill;
+		string name = "Skill0" + ActiveSkill;
 		SkillLVL = PlayerPrefs.GetInt(name);
 		if (SkillLVL != 0) 
 			Skill.guiTexture.color = SkillOk;

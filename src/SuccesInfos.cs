@@ -17,8 +17,7 @@ public class SuccesInfos : MonoBehaviour
 	/// English.
 	/// </summary>
 	public virtual void  Start (){
-		string value = null;
-		value = Application.systemLanguage.ToString();
+		string value = Application.systemLanguage.ToString();
 		if (value == "French") {
 			Lang = "Fr";
 			Debug.Log("fr");

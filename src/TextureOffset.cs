@@ -1,5 +1,7 @@
+using UnityEngine;
+
 [System.Serializable]
-public class TextureOffset : UnityEngine.MonoBehaviour {
+public class TextureOffset : MonoBehaviour {
     public float OffsetX;
     public float OffsetY;
     public TextureOffset() {
@@ -7,7 +9,7 @@ public class TextureOffset : UnityEngine.MonoBehaviour {
     /// <summary>
     /// This runs once at start, and material gives this renderer its own copy.
     /// </summary>
-    public void Start() => gameObject.renderer.material.SetTextureOffset("_MainTex", new UnityEngine.Vector2(OffsetX, OffsetY));
+    public void Start() => gameObject.renderer.material.SetTextureOffset("_MainTex", new Vector2(OffsetX, OffsetY));
     public void Main() {
     }
 }

@@ -22,7 +22,7 @@ public abstract class SceneTest : IDisposable
 		HighScoreManager.FreeVersion = HighScoreManager.DEVCtrl = false;
 		HighScoreManager.ActiveMenu = 0;
 		ShipSettings.ExtremeSettings = ShipSettings.MissionSettings = ShipSettings.UseSavedStats = false;
-		GameManager.MissionDone = null;
+		GameManager.MissionDone = false;
 	}
 
 	public void Dispose() => File.Delete(StandIn.PrefsFile);
