@@ -14,13 +14,13 @@ public class HelpPanel : MonoBehaviour {
 	public GUITexture Portrait;
 	public Texture2D[] PortraitPic;
 	
-	private string Localize;
+	private string Language;
 	
 	void Awake () { 
 	
 	// Read once on awake, before any Start sends a topic. Any value other than French, Russian or
 	// Chinese, including a missing key (empty string), falls through to English.
-	Localize = PlayerPrefs.GetString("Language");
+	Language = PlayerPrefs.GetString("Language");
 	
 	}
 	
@@ -39,17 +39,17 @@ public class HelpPanel : MonoBehaviour {
 	}
 	
 	void Home() {
-	if (Localize=="French")
+	if (Language=="French")
 		{
 		Line1.text = "Bienvenue au menu principal, pilote!" ;
 		Line2.text = "Lance une course ou passe me voir au garage!"; }
 		
-	else if (Localize=="Russian")
+	else if (Language=="Russian")
 		{
 		Line1.text = "Добро пожаловать в главное меню, пилот!" ;
 		Line2.text = "Начни гонку или загляни ко мне в гараж!"; }
 		
-	else if (Localize=="Chinese")
+	else if (Language=="Chinese")
 		{
 		Line1.text = "欢迎来到主菜单，飞行员！" ;
 		Line2.text = "开始比赛，或者来车库找我吧！"; }
@@ -67,17 +67,17 @@ public class HelpPanel : MonoBehaviour {
 	/// PortraitPic needs at least two entries. Index 0 and index 1 are each used by several topics.
 	/// </summary>
 	void Garage() {
-	if (Localize=="French")
+	if (Language=="French")
 		{
 		Line1.text = "Je te présente Zeek mon mécano" ;
 		Line2.text = "Il fait des merveilles avec trois fois rien!"; }
 		
-	else if (Localize=="Russian")
+	else if (Language=="Russian")
 		{
 		Line1.text = "Я представляю мой механик Zeek" ;
 		Line2.text = "Это делает чудеса на шнурке!"; }
 		
-	else if (Localize=="Chinese")
+	else if (Language=="Chinese")
 		{
 		Line1.text = "我太崇拜我的技师了," ;
 		Line2.text = "他只需极低的成本就能创造奇迹！"; }
@@ -93,17 +93,17 @@ public class HelpPanel : MonoBehaviour {
 	
 	void Stats() {
 	
-	if (Localize=="French")
+	if (Language=="French")
 		{
 		Line1.text = "Je peux bricoler ton vaisseau si tu veux!" ;
 		Line2.text = "Avec un peu de cash je peux en faire vrai bolide!"; }
 		
-	else if (Localize=="Russian")
+	else if (Language=="Russian")
 		{
 		Line1.text = "Я могу возиться с вашего корабля, если вы хотите!" ;
 		Line2.text = "Я могу сделать реальные огненный шар!"; }
 		
-	else if (Localize=="Chinese")
+	else if (Language=="Chinese")
 		{
 		Line1.text = "花些钱我就能提升你的飞艇性能," ;
 		Line2.text = "让它出类拔萃"; }
@@ -119,17 +119,17 @@ public class HelpPanel : MonoBehaviour {
 	
 	void Skin() {
 	
-	if (Localize=="French")
+	if (Language=="French")
 		{
 		Line1.text = "La peinture de base te plait pas, on va arranger ca!" ;
 		Line2.text = "Certaines peintures se débloquent suivant tes exploits "; }
 		
-	else if (Localize=="Russian")
+	else if (Language=="Russian")
 		{
 		Line1.text = "База краска не нравится, мы это исправим!" ;
 		Line2.text = "Некоторые картины будут разблокированы после ваших подвигов"; }
 		
-	else if (Localize=="Chinese")
+	else if (Language=="Chinese")
 		{
 		Line1.text = "不喜欢原本的颜色？" ;
 		Line2.text = "没问题交给我吧！"; }
@@ -145,17 +145,17 @@ public class HelpPanel : MonoBehaviour {
 	
 	void PowerUps1() {
 	
-		if (Localize=="French")
+		if (Language=="French")
 		{
 		Line1.text = "Achète et équipe toi d'une de mes super fonctions!" ;
 		Line2.text = "En les améliorant le temps de recharge diminue"; }
 		
-	else if (Localize=="Russian")
+	else if (Language=="Russian")
 		{
 		Line1.text = "Купить и команды вы одна из моих больших функций" ;
 		Line2.text = "Благодаря повышению время восстановления уменьшается"; }
 		
-	else if (Localize=="Chinese")
+	else if (Language=="Chinese")
 		{
 		Line1.text = "购买并装备这些技能吧！" ;
 		Line2.text = "提升技能等级减少冷却时间."; }
@@ -171,17 +171,17 @@ public class HelpPanel : MonoBehaviour {
 	
 	void PowerUps2() {
 	
-	if (Localize=="French")
+	if (Language=="French")
 		{
 		Line1.text = "Les fonctions passives sont automatiques" ;
 		Line2.text = "Elles te donnent un bonus régulier"; }
 		
-	else if (Localize=="Russian")
+	else if (Language=="Russian")
 		{
 		Line1.text = "Пассивные функции автоматического" ;
 		Line2.text = "Они дают вам регулярные бонусы"; }
 		
-	else if (Localize=="Chinese")
+	else if (Language=="Chinese")
 		{
 		Line1.text = "被动效果将自动释放。" ;
 		// An empty second line is set on purpose so text from an earlier topic does not stay on
@@ -199,17 +199,17 @@ public class HelpPanel : MonoBehaviour {
 	
 	void Succes() {
 	
-	if (Localize=="French")
+	if (Language=="French")
 		{
 		Line1.text = "Les succès se valident suivant tes exploits" ;
 		Line2.text = "Touche les pour récupérer ta récompense!"; }
 		
-	else if (Localize=="Russian")
+	else if (Language=="Russian")
 		{
 		Line1.text = "Успех после проверки ваших подвигах" ;
 		Line2.text = "Ключ, чтобы получить свою награду!"; }
 		
-	else if (Localize=="Chinese")
+	else if (Language=="Chinese")
 		{
 		Line1.text = "成就可以用来查看你达成的壮举！" ;
 		Line2.text = "轻触获得奖励！"; }
@@ -225,17 +225,17 @@ public class HelpPanel : MonoBehaviour {
 	
 	void Settings() {
 	
-	if (Localize=="French")
+	if (Language=="French")
 		{
 		Line1.text = "Tu peux modifier la qualité des graphismes" ;
 		Line2.text = "Ou modifier les commandes"; }
 		
-	else if (Localize=="Russian")
+	else if (Language=="Russian")
 		{
 		Line1.text = "Вы можете изменить качество графики" ;
 		Line2.text = "Или изменение заказов"; }
 		
-	else if (Localize=="Chinese")
+	else if (Language=="Chinese")
 		{
 		Line1.text = "你可以调整画面质量并选择操控方式！" ;
 		Line2.text = ""; }

@@ -28,16 +28,16 @@ public class Invitations : MonoBehaviour
 		Store_Pub.SetActive(true);
 		}
 	
-	int PUB2 = PlayerPrefs.GetInt("GP");
+	int GP = PlayerPrefs.GetInt("GP");
 	
-	if (CD==2 && PUB2==0 && !SamsungApps_java.SamsungApps && GP_Pub!=null) 
+	if (CD==2 && GP==0 && !SamsungApps_java.SamsungApps && GP_Pub!=null) 
 		{
 		GP_Pub.SetActive(true);
 		}
 		
-	int Rdate = PlayerPrefs.GetInt("Rated",0);
+	int Rated = PlayerPrefs.GetInt("Rated",0);
 	
-	if (CD==3 && Rdate==0 && !SamsungApps_java.SamsungApps && GP_Rate!=null) 
+	if (CD==3 && Rated==0 && !SamsungApps_java.SamsungApps && GP_Rate!=null) 
 		{
 		GP_Rate.SetActive(true);
 		}

@@ -22,10 +22,10 @@ public class MissionLock : MonoBehaviour {
 		 * Vérifie si la mission précédente est réussie par récupération des PlayerPrefs.
 		 * Si la précédante mission est réussi, alors cette mission est disponible.
 		 */		
-		int builder = PlayerPrefs.GetInt(MissionRequired);
+		int MissionState = PlayerPrefs.GetInt(MissionRequired);
 		// GetInt returns 0 for a missing key, so the mission stays locked until its required key
 		// is saved as nonzero.
-		if (builder != 0) MissionAvailable = true;
+		if (MissionState != 0) MissionAvailable = true;
 		
 		/**
 		 * Change la couleur du bouton selon la disponibilité de la mission

@@ -15,10 +15,10 @@ public class ShieldIndicator : MonoBehaviour {
 	level = ShipController.MaxHealth;
 
 		// Example: 100 / 25 gives index 4, so ShieldLevel needs five textures.
-		int reg = (int)Mathf.Round(level / 25);
+		int LevelIndex = (int)Mathf.Round(level / 25);
 
 
-		dl.texture = ShieldLevel[reg];
+		dl.texture = ShieldLevel[LevelIndex];
 
 
 	}

@@ -53,9 +53,9 @@ public class ShipFX : MonoBehaviour
 	{
 		// Integer division: health above 50 emits nothing, 1 to 50 emits one particle of each per
 		// frame, and 0 emits two.
-		int FXravity = (100 - ShipController.MaxHealth) / 50;
-		Flames.particleSystem.Emit(FXravity); 
-		Smoke.particleSystem.Emit(FXravity); 
+		int FXSeverity = (100 - ShipController.MaxHealth) / 50;
+		Flames.particleSystem.Emit(FXSeverity); 
+		Smoke.particleSystem.Emit(FXSeverity); 
 	}
 	
 	//Effet d'explosion

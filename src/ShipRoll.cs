@@ -52,9 +52,9 @@ void Update ()
 
    if(PlateformController=="Touch")
    {
-       float tB = ManualInput* IsOn;
-       float tilt = - (tB * tiltAngle*2) ;
-       float derap = tB*tiltAngle/2;
+       float touchInput = ManualInput* IsOn;
+       float tilt = - (touchInput * tiltAngle*2) ;
+       float derap = touchInput*tiltAngle/2;
        Quaternion target = Quaternion.Euler(0, derap, tilt);
 
        transform.rotation = Quaternion.Slerp(transform.rotation, target, Time.deltaTime * smooth);

@@ -8,8 +8,8 @@ public class ShowDistance : MonoBehaviour
 	/// Shows the stored distance as whole metres followed by " m".
 	/// </summary>
 	public virtual void  Start (){
-		int l = PlayerPrefs.GetInt("RXT578");
-		gameObject.guiText.text = string.Empty + l + " m";
+		int LastDistance = PlayerPrefs.GetInt("RXT578");
+		gameObject.guiText.text = string.Empty + LastDistance + " m";
 	}
 
 
