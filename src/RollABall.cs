@@ -14,7 +14,7 @@ public class RollABall : MonoBehaviour
 	{
 		// Circumference from the collider's x half-extent as radius, e.g. radius 0.5 gives about
 		// 3.14.
-		circ = 6.2831855f * this.collider.bounds.extents.x;
+		circ = 2 * Mathf.PI * this.collider.bounds.extents.x;
 		previousPosition = this.transform.position;
 	}
 
