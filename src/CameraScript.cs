@@ -355,8 +355,4 @@ public class CameraScript : MonoBehaviour {
 
 		
 	}
-
-	public virtual void Main () {
-	
-	}
 }

@@ -53,8 +53,4 @@ public class GetUprage : MonoBehaviour {
 		}
 		
 	}
-	
-	public virtual void Main () {
-
-	}
 }

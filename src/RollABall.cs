@@ -35,8 +35,4 @@ public class RollABall : MonoBehaviour
 		this.transform.Rotate(dt / circ * 360, Space.World);
 		previousPosition = this.transform.position;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

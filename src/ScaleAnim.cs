@@ -10,8 +10,4 @@ public class ScaleAnim : MonoBehaviour {
 		                                   transform.localScale.y,
 		                                   transform.localScale.z);
 	}
-	
-	public virtual void Main () {
-	
-	}
 }

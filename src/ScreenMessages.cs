@@ -21,8 +21,4 @@ public class ScreenMessages : MonoBehaviour {
 
 		Display.animation.Play();
 	}
-	
-	public virtual void Main () {
-	
-	}
 }

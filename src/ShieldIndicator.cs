@@ -22,8 +22,4 @@ public class ShieldIndicator : MonoBehaviour {
 
 
 	}
-	
-	public virtual void Main () {
-	
-	}
 }

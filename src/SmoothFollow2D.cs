@@ -26,8 +26,4 @@ public class SmoothFollow2D : MonoBehaviour
 		newPosition = Mathf.SmoothDamp(thisTransform.position.y, target.position.y, ref velocity.y, smoothTime);
 		thisTransform.position = new Vector3(thisTransform.position.x, newPosition, thisTransform.position.z);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

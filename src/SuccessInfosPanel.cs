@@ -255,8 +255,4 @@ public class SuccessInfosPanel : MonoBehaviour
 		if (success == 17)
 			rewardText.text = "50.000$";
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -14,8 +14,4 @@ public class showBuyPanel : MonoBehaviour
 		if (HighScoreManager.FreeVersion)
 			BuyPanel.SetActive(true);
 	}
-
-	public virtual void Main()
-	{
-	}
 }
