@@ -17,7 +17,7 @@ bool SwitchAlarm = true;
 float Health;
 float Best;
 bool Switch;
-int n;
+int LockFrames;
 int Commands;
 string Language;
 
@@ -145,22 +145,22 @@ void Start ()
 
 void Update () 
 {
-    Vector3 VehiculeDistance;
+    Vector3 VehiculePosition;
 
-    VehiculeDistance = GameObject.Find("Game_Controller").transform.position;
-    Distance = Mathf.Round (VehiculeDistance.z);
+    VehiculePosition = GameObject.Find("Game_Controller").transform.position;
+    Distance = Mathf.Round (VehiculePosition.z);
 
     if(Switch == true && TimerOn == true)
     {
         // Counts frames after a milestone message; at about 120 frames the lock clears so the next
         // message can fire.
-        n++;
+        LockFrames++;
 
         // Frame-based, so the lock lasts longer at low frame rates.
-        if(n>120)
+        if(LockFrames>120)
         {
         Switch =false;
-        n = 0;
+        LockFrames = 0;
         }
     }
 
