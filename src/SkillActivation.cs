@@ -21,8 +21,7 @@ public class SkillActivation : MonoBehaviour {
 	}
 	
 	public virtual void Start() {
-		var i = 0;
-		for(i = 0; i < ItemNumber; i++){
+		for(int i = 0; i < ItemNumber; i++){
 		    Item[i].guiTexture.texture = ButtonState[0];
 		}
 		// The saved index picks which of the four buttons is highlighted; an unset key reads as 0,
@@ -36,8 +35,7 @@ public class SkillActivation : MonoBehaviour {
 		SkillLVL = PlayerPrefs.GetInt(SkillName);
 		// A skill with level 0 cannot be selected.
 		if(SkillLVL != 0) {
-			var i = 0;
-			for(i = 0; i < ItemNumber; i++){
+			for(int i = 0; i < ItemNumber; i++){
 			    Item[i].guiTexture.texture = ButtonState[0];
 			}
 		this.guiTexture.texture = ButtonState[1];
